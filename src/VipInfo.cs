@@ -1,0 +1,6 @@
+[System.Serializable]
+public class VipInfo
+{
+    public int idVip;
+    public int countGemDaily;
+}
