@@ -205,9 +205,9 @@ public class ItemDailyBonusControl : MonoBehaviour
 						MenuControl.Instance.Gold = PlayerPrefs.GetFloat("gold") + 10000;
 						PlayerPrefs.SetInt("powerupAttack", PlayerPrefs.GetInt("powerupAttack") + 5);
 						// The float array holds one amount per entry of the int array, then one
-						// amount per gear. Here 10000 and 5 go with indexes 0 and 4, and 1 goes
+						// amount per gear. Here 10000 and 5 go with indexes 0 and 3, and 1 goes
 						// with the single gear.
-						MenuControl.Instance.ShowAll(new int[] {0, 4 }, new GearBase[] {gear }, new float[] {10000,5,1 });
+						MenuControl.Instance.ShowAll(new int[] {0, 3 }, new GearBase[] {gear }, new float[] {10000,5,1 });
 						break;
 					case 10:
 						gear = CreateGearControl.Instance.CreateGear(5, 3, 101, 0);
@@ -370,9 +370,9 @@ public class ItemDailyBonusControl : MonoBehaviour
 				AddGearControl.AddGear(gear[1]);
 				MenuControl.Instance.Gold = PlayerPrefs.GetFloat("gold") + 20000;
 				PlayerPrefs.SetInt("powerupAttack", PlayerPrefs.GetInt("powerupAttack") + 10);
-				// The amounts are 20000 and 10 for indexes 0 and 4, then 1 for each of the two
+				// The amounts are 20000 and 10 for indexes 0 and 3, then 1 for each of the two
 				// gears.
-				MenuControl.Instance.ShowAll(new int[] { 0, 4 }, gear, new float[] { 20000, 10,1,1 });
+				MenuControl.Instance.ShowAll(new int[] { 0, 3 }, gear, new float[] { 20000, 10,1,1 });
 				break;
 			case 10:
 				gear[0] = CreateGearControl.Instance.CreateGear(5, 3, 101, 0);
