@@ -1,6 +1,6 @@
 // The start: plays the engine's part for the menu's scene. It builds the scene with its inspector
 // values, loads it (Awake, then Start), carries out its arguments in order and then prints each
-// active object that has a label or an image.
+// active object that has a label or an image, and each button that can't be tapped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -59,6 +59,9 @@ public static class Program
         path += g.name;
         string text = g.GetComponent<Text>()?.text ?? g.GetComponent<TextMeshProUGUI>()?.text;
         Image image = g.GetComponent<Image>();
+        Button button = g.GetComponent<Button>();
+        if (button != null && !button.interactable)
+            Console.WriteLine(path + ": (disabled)");
         if (text != null)
             Console.WriteLine(path + ": " + text.Replace("\n", "\\n"));
         if (image != null)
