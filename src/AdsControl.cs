@@ -70,7 +70,8 @@ public class AdsControl : MonoBehaviour
     }
     void InterstitialAdLoadFailedEvent(IronSourceError error)
     {
-
+        // Tries the load again after 3 seconds, as after init, so a failed load is not the last.
+        Invoke("InitInter", 3f);
     }
     void InterstitialAdShowSucceededEvent()
     {
@@ -249,6 +250,8 @@ public class AdsControl : MonoBehaviour
             {
                 MenuControl.Instance.notiEndless.Init(13);
             }
+            if (failed != null)
+                failed();
         }
         else
         {
@@ -264,6 +267,8 @@ public class AdsControl : MonoBehaviour
                 {
                     MenuControl.Instance.notiEndless.Init(7);
                 }
+            if (failed != null)
+                failed();
         }
         // Runs once per install on the first call, whether or not a video was shown, and records
         // levelnv at that moment.

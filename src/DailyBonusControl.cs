@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -29,15 +30,15 @@ public class DailyBonusControl : MonoBehaviour
             FirstShow = true;
             if (!PlayerPrefs.HasKey("dailybonus") || PlayerPrefs.GetString("dailybonus") == string.Empty)
             {
-                PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString());
+                PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
                 PlayerPrefs.SetInt("getdaily", 1);
                 indextime = 1;
             }
             else
             {
-                // Parsed with the current culture, so it must match the culture that wrote the
-                // text with ToString.
-                DateTime Times = System.Convert.ToDateTime(PlayerPrefs.GetString("dailybonus"));
+                // Written and parsed in the invariant culture, so a change of the device's language
+                // keeps the stored date readable.
+                DateTime Times = System.Convert.ToDateTime(PlayerPrefs.GetString("dailybonus"), CultureInfo.InvariantCulture);
 
                 // A stored time later than now leaves the counter unchanged.
                 if (DateTime.Compare(Times, DateTime.UtcNow) < 0)
@@ -46,7 +47,7 @@ public class DailyBonusControl : MonoBehaviour
                     // advances the counter by just one step.
                     if (Times.Day != DateTime.UtcNow.Day)
                     {
-                        PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString());
+                        PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
                         PlayerPrefs.SetInt("getdaily", PlayerPrefs.GetInt("getdaily")+1);
                         // After day 30 the cycle restarts at 1, and the CollectDay flags are
                         // cleared so every reward can be claimed again.
@@ -118,23 +119,27 @@ public class DailyBonusControl : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey("dailybonus") || PlayerPrefs.GetString("dailybonus") == string.Empty)
         {
-            PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString());
+            PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
             PlayerPrefs.SetInt("getdaily", 1);
             indextime = 1;
         }
         else
         {
-            DateTime Times = Convert.ToDateTime(PlayerPrefs.GetString("dailybonus"));
+            DateTime Times = Convert.ToDateTime(PlayerPrefs.GetString("dailybonus"), CultureInfo.InvariantCulture);
             if (DateTime.Compare(Times, DateTime.UtcNow) < 0)
             {
                 if (Times.Day != DateTime.UtcNow.Day)
                 {
-                    PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString());
+                    PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
                     PlayerPrefs.SetInt("getdaily", PlayerPrefs.GetInt("getdaily") + 1);
 
                     if (PlayerPrefs.GetInt("getdaily") >= 31)
                     {
                         PlayerPrefs.SetInt("getdaily", 1);
+                        for (int i = 0; i < 31; i++)
+                        {
+                            PlayerPrefs.SetInt("CollectDay" + i, 0);
+                        }
                     }
                     Debug.Log(3);
                 }
@@ -198,24 +203,28 @@ public class DailyBonusControl : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey("dailybonus") || PlayerPrefs.GetString("dailybonus") == string.Empty)
         {
-            PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString());
+            PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
             PlayerPrefs.SetInt("getdaily", 1);
             indextime = 1;
         }
         else
         {
-            DateTime Times = System.Convert.ToDateTime(PlayerPrefs.GetString("dailybonus"));
+            DateTime Times = System.Convert.ToDateTime(PlayerPrefs.GetString("dailybonus"), CultureInfo.InvariantCulture);
 
             if (DateTime.Compare(Times, DateTime.UtcNow) < 0)
             {
                 if (Times.Day != DateTime.UtcNow.Day)
                 {
-                    PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString());
+                    PlayerPrefs.SetString("dailybonus", DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
                     PlayerPrefs.SetInt("getdaily", PlayerPrefs.GetInt("getdaily") + 1);
 
                     if (PlayerPrefs.GetInt("getdaily") >= 31)
                     {
                         PlayerPrefs.SetInt("getdaily", 1);
+                        for (int i = 0; i < 31; i++)
+                        {
+                            PlayerPrefs.SetInt("CollectDay" + i, 0);
+                        }
                     }
                 }
             }

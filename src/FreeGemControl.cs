@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using TMPro;
 using UnityEngine;
 public class FreeGemControl : MonoBehaviour
@@ -18,7 +19,7 @@ public class FreeGemControl : MonoBehaviour
 		this.level = PlayerPrefs.GetInt("levelnv");
 		if (PlayerPrefs.HasKey("timeRewardedGem"))
 		{
-			DateTime dateTime = Convert.ToDateTime(PlayerPrefs.GetString("timeRewardedGem"));
+			DateTime dateTime = Convert.ToDateTime(PlayerPrefs.GetString("timeRewardedGem"), CultureInfo.InvariantCulture);
 			if (DateTime.Compare(dateTime, DateTime.UtcNow) <= 0)
 			{
 				this.T.text = "20 <sprite=1>";
@@ -80,9 +81,9 @@ public class FreeGemControl : MonoBehaviour
 		base.StopAllCoroutines();
 		// The new total is built from the saved "gem" value plus 20.
 		MenuControl.Instance.Gem = PlayerPrefs.GetFloat("gem") + 20f;
-		// Stored in UTC so it can be compared with DateTime.UtcNow. It is written with ToString
-		// and read back with Convert.ToDateTime, so both use the current culture's date format.
-		PlayerPrefs.SetString("timeRewardedGem", (DateTime.UtcNow + new TimeSpan(0, 15, 0)).ToString());
+		// Stored in UTC so it can be compared with DateTime.UtcNow. It is written and read back in
+		// the invariant culture's date format, so a change of the device's language keeps it readable.
+		PlayerPrefs.SetString("timeRewardedGem", (DateTime.UtcNow + new TimeSpan(0, 15, 0)).ToString(CultureInfo.InvariantCulture));
 		NotificationControl.CallNotiOpenBox(15);
 		this.CallCheck();
 		MenuControl.Instance.ShowNormalItemShop(1, 20f);

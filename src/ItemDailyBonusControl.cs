@@ -76,7 +76,7 @@ public class ItemDailyBonusControl : MonoBehaviour
 				CountItem.text = "1 " + CreateGearControl.Instance.ListNameRing[5];
 				break;
 			case 11:
-				CountItem.text = CreateGearControl.Instance.ListNameBody[8] + " + 100 gems";
+				CountItem.text = CreateGearControl.Instance.ListNameBody[8] + " + 150 gems";
 				break;
 			case 12:
 				khung.sprite = khungSpr[3];

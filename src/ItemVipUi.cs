@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// VIP tile. The tile whose idVip matches "currentvip" offers the daily gems, and every other tile
@@ -45,9 +46,9 @@ public class ItemVipUi : MonoBehaviour
 			{
 				MenuControl.Instance.Gem = PlayerPrefs.GetFloat("gem") + (vipinfo.countGemDaily);
 				MenuControl.Instance.ShowNormalItemShop(1, vipinfo.countGemDaily);
-				// This stores the claim time as a DateTime string. Init then redraws the label
+				// This stores the claim time as a DateTime string in the invariant culture. Init then redraws the label
 				// from the new state.
-				PlayerPrefs.SetString("getvipdaily", DateTime.Now.ToString());
+				PlayerPrefs.SetString("getvipdaily", DateTime.Now.ToString(CultureInfo.InvariantCulture));
 				Init(img.sprite, vip);
 			}
 		}

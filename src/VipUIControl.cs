@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class VipUIControl : MonoBehaviour
@@ -22,6 +23,6 @@ public class VipUIControl : MonoBehaviour
     /// </summary>
     public bool checkVip(VipInfo info)
     {
-        return !PlayerPrefs.HasKey("getvipdaily") || Convert.ToDateTime(PlayerPrefs.GetString("getvipdaily")).Date != DateTime.Now.Date;
+        return !PlayerPrefs.HasKey("getvipdaily") || Convert.ToDateTime(PlayerPrefs.GetString("getvipdaily"), CultureInfo.InvariantCulture).Date != DateTime.Now.Date;
     }
 }

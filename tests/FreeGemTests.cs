@@ -42,6 +42,14 @@ public class FreeGemTests
     }
 
     [Fact]
+    public void CooldownSurvivesAChangeOfTheDevicesLanguage()
+    {
+        string prefs = NewPrefs();
+        RunIn("de_DE.UTF-8", prefs, "FreeGemControl.WatchVideo");
+        Assert.Contains("FreeGemControl: 00: 14: 5", RunIn("en_US.UTF-8", prefs));
+    }
+
+    [Fact]
     public void PastCooldownPaysAgain()
     {
         string prefs = NewPrefs("TheFirst=1", "gem=20", "timeRewardedGem=" + DateTime.UtcNow.AddMinutes(-1));

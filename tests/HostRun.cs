@@ -28,7 +28,15 @@ public static class HostRun
 
     public static string Run(string prefs, params string[] args)
     {
+        return RunIn(null, prefs, args);
+    }
+
+    /// <summary>A run on a device set to this language and region, such as de_DE.UTF-8.</summary>
+    public static string RunIn(string locale, string prefs, params string[] args)
+    {
         ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+        if (locale != null)
+            start.Environment["LC_ALL"] = locale;
         foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "host.dll"), "--prefs", prefs }.Concat(args))
             start.ArgumentList.Add(arg);
         using Process process = Process.Start(start);
