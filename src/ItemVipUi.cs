@@ -46,8 +46,8 @@ public class ItemVipUi : MonoBehaviour
 			{
 				MenuControl.Instance.Gem = PlayerPrefs.GetFloat("gem") + (vipinfo.countGemDaily);
 				MenuControl.Instance.ShowNormalItemShop(1, vipinfo.countGemDaily);
-				// This stores the claim time as a DateTime string in the invariant culture. Init then redraws the label
-				// from the new state.
+				// This stores the claim time as a DateTime string in the invariant culture. Init then
+				// redraws the label from the new state.
 				PlayerPrefs.SetString("getvipdaily", DateTime.Now.ToString(CultureInfo.InvariantCulture));
 				Init(img.sprite, vip);
 			}
