@@ -19,7 +19,7 @@ public class ExpPlayerControl : MonoBehaviour
     {
         // Expected in 0..1, the Image fill range.
         bar.fillAmount = value;
-        t.text = "EXP: " + GetString(cur) + "/" + GetString(Ori); ;
+        t.text = "EXP: " + GetString(cur) + "/" + GetString(Ori);
     }
 
     private string GetString(float value)
