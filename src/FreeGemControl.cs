@@ -26,8 +26,7 @@ public class FreeGemControl : MonoBehaviour
 				this.canshow = true;
 				return;
 			}
-			TimeSpan timeSpan = dateTime.Subtract(DateTime.UtcNow);
-			this.currentCountDown = timeSpan.TotalSeconds;
+			this.currentCountDown = dateTime.Subtract(DateTime.UtcNow).TotalSeconds;
 			// For example, 125.7 seconds shows as "00: 02: 05".
 			this.T.text = "00: " + ((int)(this.currentCountDown / 60.0)).ToString("00") + ": " + ((int)(this.currentCountDown % 60.0)).ToString("00");
 			// Each CountDown run waits one second, then starts the next one. Stopping first ends
@@ -64,7 +63,7 @@ public class FreeGemControl : MonoBehaviour
 		AudioControl.Instance.OnButton(0);
 		if (this.canshow)
 		{
-			AdsControl.Instance.ShowReward(new Action(this.endShowAds), null);
+			AdsControl.Instance.ShowReward(this.endShowAds, null);
 			return;
 		}
 		GameStatesControl.Instance.countGemClick++;
