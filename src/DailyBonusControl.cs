@@ -230,19 +230,17 @@ public class DailyBonusControl : MonoBehaviour
             }
             indextime = PlayerPrefs.GetInt("getdaily");
         }
-        string a = string.Empty;
         if (PlayerPrefs.GetInt("CollectDay" + indextime) == 0)
         {
             // Types up to 5 have a TextMeshPro sprite; higher types show the word "Item" instead.
             if (item[indextime-1].TypeItem <= 5)
             {
-                a = GetString(item[indextime - 1].count) + " <sprite=" + item[indextime - 1].TypeItem + ">";
+                return GetString(item[indextime - 1].count) + " <sprite=" + item[indextime - 1].TypeItem + ">";
             }
             else
             {
-                a = GetString(item[indextime - 1].count) + " Item";
+                return GetString(item[indextime - 1].count) + " Item";
             }
-            return a;
         }
         else
         {
